@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class home : MonoBehaviour {
+	void OnMouseDown(){
+		Application.LoadLevel("menu");
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class menuPlay : MonoBehaviour {
+	
+	
+	void OnMouseDown () {
+		Application.LoadLevel("play");
+	}
+	
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class onmouse : MonoBehaviour {
+	void OnTouch(){
+		Debug.Log("none");
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class restart : MonoBehaviour {
+	
+	void OnMouseDown () {
+		Application.LoadLevel("play");
+	}
+	
+	
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class soundoff : MonoBehaviour {
+	public Texture son;
+	public Texture soff;
+	// Use this for initialization
+	void Awake () {
+		if (ParaGlobal.sound) {
+			guiTexture.texture = son;
+		} else {
+			guiTexture.texture = soff;
+		}
+	}
+	
+	void OnMouseDown () {
+		if (ParaGlobal.sound) {
+			guiTexture.texture = soff;
+			ParaGlobal.sound = false;
+		} else {
+			guiTexture.texture = son;
+			ParaGlobal.sound = true;
+		}
+	}
+}
