@@ -121,9 +121,10 @@ namespace UnityEngine
         public static bool Tap(string name)
         {
             var go = Find(name);
-            if (go != null) Message(go, "OnMouseDown");
+            bool found = go != null;
+            if (found) Message(go, "OnMouseDown");
             Frame();
-            return go != null;
+            return found;
         }
 
         public static void Frame()
