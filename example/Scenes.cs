@@ -23,9 +23,10 @@ public static class Scenes
 
         var backdrop = Gui("midbg", 0.5f, 0.5f, false);
         var popup = Sprite("popup", 0, -10, active: false);
-        popup.AddComponent<PopupAni>().midbg = backdrop;
+        var popupAni = popup.AddComponent<PopupAni>();
+        popupAni.midbg = backdrop;
         Sprite("yes", -1, -10, popup).AddComponent<btn_yes>();
-        Sprite("no", 1, -10, popup);
+        Sprite("no", 1, -10, popup).AddComponent<btn_no>().popup = popupAni;
 
         var menu = Make("menu");
         Sound(menu, "menu music");

@@ -98,6 +98,7 @@ public class Manager : MonoBehaviour
 
         if (state == STATE.gameover && guiGameOver.activeSelf == false) {
             guiGameOver.SetActive (true);
+            guiGameOver.SendMessage ("showGuiPoint");
         }
     }
 

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class home : MonoBehaviour {
 	void OnMouseDown(){
+		Manager.current.GameOver();
 		Application.LoadLevel("menu");
 	}
 }

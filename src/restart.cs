@@ -3,6 +3,7 @@ using UnityEngine;
 public class restart : MonoBehaviour {
 	
 	void OnMouseDown () {
+		Manager.current.GameOver();
 		Application.LoadLevel("play");
 	}
 	

@@ -16,9 +16,11 @@ public class soundoff : MonoBehaviour {
 		if (ParaGlobal.sound) {
 			guiTexture.texture = soff;
 			ParaGlobal.sound = false;
+			PlayerPrefs.SetInt("Sound", 1);
 		} else {
 			guiTexture.texture = son;
 			ParaGlobal.sound = true;
+			PlayerPrefs.SetInt("Sound", 0);
 		}
 	}
 }
