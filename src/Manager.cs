@@ -278,7 +278,10 @@ public class Manager : MonoBehaviour
 			target = target +400;
 		}
 		// update the level
-		vxFish = vxFishnormal = 0.9f+0.1f*(level-1);
+		// Effects still running keep their share of the speed, so their end restores the new level's.
+		float effect = vxFish / vxFishnormal;
+		vxFishnormal = 0.9f+0.1f*(level-1);
+		vxFish = vxFishnormal * effect;
 	}
 
     public void Save ()

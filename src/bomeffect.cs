@@ -15,7 +15,7 @@ public class bomeffect : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        if (style == 2)
+        if (style == 1)
         {
             transform.rotation = Quaternion.Euler(new Vector3(0, 180, 0));
         }

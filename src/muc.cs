@@ -19,6 +19,7 @@ public class muc : MonoBehaviour {
 	private int R = 50;
 	void OnEnable(){
 		current = 0;
+		xF = (int)(this.transform.position.x * 480);
 		yF = (int)(this.transform.position.y * 800);
 		if(tex != null && tex.Length > 2){
 			guiTexture.texture = tex[0];

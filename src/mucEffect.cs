@@ -11,7 +11,7 @@ public class mucEffect : MonoBehaviour {
 	float veffect = 1.0f;
 	void Start () {
 		mucef = Manager.current.mucef;
-		if (style == 2) {
+		if (style == 1) {
 			transform.rotation = Quaternion.Euler(new Vector3(0,180,0));
 		}
 		bubble_small = ObjectPool.current.GetObject(pre_bubble_small);

@@ -70,6 +70,12 @@ public class PlayTests
         Assert.Equal(0.4f, Manager.current.getVelocity(), 5);
         Engine.Wait(3f);
         Assert.Equal(0.8f, Manager.current.getVelocity(), 5);
+
+        Manager.current.startCatEffect();
+        Manager.current.nextLevel();
+        Assert.Equal(0.5f, Manager.current.getVelocity(), 5);
+        Engine.Wait(3.1f);
+        Assert.Equal(1.0f, Manager.current.getVelocity(), 5);
     }
 
     [Fact]
@@ -133,6 +139,11 @@ public class PlayTests
         Assert.True(ink.activeSelf);
         Engine.Hold(points[0].x, points[0].y);
         Assert.False(ink.activeSelf);
+
+        ink.transform.position = new Vector3(0.25f, 0, 0);
+        ink.SetActive(true);
+        Engine.Hold(220, 100);
+        Assert.Equal(0f, ((Texture2D)ink.GetComponent<GUITexture>().texture).GetPixel(100, 100).a);
     }
 
     [Fact]

@@ -94,6 +94,16 @@ public class RuleTests
         Assert.False(fireOnAll.activeSelf);
     }
 
+    [Theory]
+    [InlineData(3)]
+    [InlineData(5)]
+    public void SquidAndBombTurnOnlyWhenTheySwimRight(int kind)
+    {
+        Game.Play();
+        Assert.Equal(180f, Game.Spawn(kind, 1, 1, 0, 2).transform.rotation.eulerAngles.y);
+        Assert.Equal(0f, Game.Spawn(kind, 2, 1, 0, -2).transform.rotation.eulerAngles.y);
+    }
+
     [Fact]
     public void AMirroredFishMirrorsItsBubbleOffset()
     {
