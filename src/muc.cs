@@ -7,7 +7,7 @@ public class muc : MonoBehaviour {
 	private int H_Screen;
 	private float wRatio;
 	private float hRatio;
-	private Texture2D text;
+	private Texture2D ink;
 	public Texture2D[] tex;
 	int xF;
 	int current = 0;
@@ -19,19 +19,19 @@ public class muc : MonoBehaviour {
 	private int R = 50;
 	void OnEnable(){
 		current = 0;
-		xF = (int)(this.transform.position.x * 480);
-		yF = (int)(this.transform.position.y * 800);
+		xF = (int)(this.transform.position.x * ParaGlobal.w);
+		yF = (int)(this.transform.position.y * ParaGlobal.h);
 		if(tex != null && tex.Length > 2){
 			guiTexture.texture = tex[0];
-			text = new Texture2D (tex[2].width,tex[2].height,TextureFormat.ARGB32,true);
+			ink = new Texture2D (tex[2].width,tex[2].height,TextureFormat.ARGB32,true);
 			Debug.Log(tex[2].width);
 			for(int i = 0; i< tex[2].width; i++){
 				for(int j = 0; j < tex[2].height; j++){
 					Color c = tex[2].GetPixel(i,j);
-					text.SetPixel(i,j,c);
+					ink.SetPixel(i,j,c);
 				}
 			}
-			text.Apply();
+			ink.Apply();
 			xConvert = xF;
 			yConvert = yF;
 			StartCoroutine(animation());
@@ -50,23 +50,23 @@ public class muc : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButton(0)){
 			Vector3 pos = Input.mousePosition;
-			if(text != null){
+			if(ink != null){
 				int x = (int)(pos.x/Manager.current.getWRatio())- xConvert;
 				int y = (int)(pos.y/Manager.current.getHRatio()) - yConvert;
-				if(x >= 0 && x < text.width && y >=0 && y < text.height){
+				if(x >= 0 && x < ink.width && y >=0 && y < ink.height){
 					for(int i = x - R ; i < x + R; i++){
 						for(int j = y - R; j < y + R; j++){
-							if(i >= 0 && i<text.width && j>=0 && j<text.height){
+							if(i >= 0 && i<ink.width && j>=0 && j<ink.height){
 								
 								if(Mathf.Sqrt((i-x)*(i-x) + (j-y)*(j-y)) < R){
-									text.SetPixel(i,j,new Color(0,0,0,0));
+									ink.SetPixel(i,j,new Color(0,0,0,0));
 								}
 							}
 						}
 					}
-					text.Apply();
-					guiTexture.texture = text;
-					if (checkErase(text)) {
+					ink.Apply();
+					guiTexture.texture = ink;
+					if (checkErase(ink)) {
 						Manager.current.mucef.SetActive(false);
 					}
 				}
