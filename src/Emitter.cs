@@ -42,21 +42,21 @@ public class Emitter : MonoBehaviour
                 if (trigger == 0)
                 {
 					// phân chia trường phía bên trái hoặc phải
-                    int fprset = Random.Range( 0 , 2 );
+                    int side = Random.Range( 0 , 2 );
 
                     // style: 1 from left, 2 from right
-                    float rand = Random.Range(-2f, 2f);
-					int rand2 = Random.Range(1,4); // bubble
+                    float y = Random.Range(-2f, 2f);
+					int bubbles = Random.Range(1,4);
 
-                    if( fprset == 0 ){
-						GameObject fish = Instantiate(fishs[i],new Vector3(-3f , rand, 0f),Quaternion.identity) as GameObject;
+                    if( side == 0 ){
+						GameObject fish = Instantiate(fishs[i],new Vector3(-3f , y, 0f),Quaternion.identity) as GameObject;
 						fish.SendMessage("setStyle",1);
-						fish.SendMessage("setBubble",rand2);
+						fish.SendMessage("setBubble",bubbles);
 						
 					}else{
-						GameObject fish = Instantiate(fishs[i],new Vector3(3f , rand, 0f),Quaternion.identity) as GameObject;
+						GameObject fish = Instantiate(fishs[i],new Vector3(3f , y, 0f),Quaternion.identity) as GameObject;
 						fish.SendMessage("setStyle",2);
-						fish.SendMessage("setBubble",rand2);
+						fish.SendMessage("setBubble",bubbles);
 					}
                     
                 }
