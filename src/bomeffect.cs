@@ -61,9 +61,9 @@ public class bomeffect : MonoBehaviour {
             ObjectPool.current.PoolObject(bubble_small);
 
             // The burst is not parented, so it remains after this item is destroyed.
-            GameObject bb = ObjectPool.current.GetObject(pre_bubble_bom);
-            bb.transform.position = transform.position;
-            bb.SetActive(true);
+            GameObject effect = ObjectPool.current.GetObject(pre_bubble_bom);
+            effect.transform.position = transform.position;
+            effect.SetActive(true);
 
             Object.Instantiate(bomef, transform.position, Quaternion.identity);
             if (ParaGlobal.sound)
@@ -92,7 +92,6 @@ public class bomeffect : MonoBehaviour {
 
     public float getVelocity()
     {
-        // veffect is 1, so a manager speed of 2 gives 2.
         return Manager.current.getVelocity() * veffect;
     }
 }

@@ -62,9 +62,9 @@ public class caluaeff2 : MonoBehaviour {
             ObjectPool.current.PoolObject(bubble_small);
 
             // The burst is not parented, so it outlives this item.
-            GameObject bb = ObjectPool.current.GetObject(pre_bubble_bom);
-            bb.transform.position = transform.position;
-            bb.SetActive(true);
+            GameObject effect = ObjectPool.current.GetObject(pre_bubble_bom);
+            effect.transform.position = transform.position;
+            effect.SetActive(true);
 
             Object.Instantiate(bomef, transform.position, Quaternion.identity);
             if (ParaGlobal.sound)
@@ -93,7 +93,6 @@ public class caluaeff2 : MonoBehaviour {
 
     public float getVelocity()
     {
-        // veffect is 1, so a manager speed of 3 gives 3.
         return Manager.current.getVelocity() * veffect;
     }
 }

@@ -59,12 +59,12 @@ public class pointShow : MonoBehaviour {
 		if(num == 0){
 			return new int[1]{0};
 		}
-		List<int> llst = new List<int> ();
+		List<int> digits = new List<int> ();
 		while (num != 0) {
-			llst.Add(num % 10);
+			digits.Add(num % 10);
 			num = num / 10;
 		}
-		int[] arr = llst.ToArray ();
+		int[] arr = digits.ToArray ();
 		System.Array.Reverse (arr);
 		return arr;
 	}
