@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The menu scene's jobs, 1 to 7.</summary>
+/// <summary>What a player does on the menu.</summary>
 public class MenuTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The play scene's jobs, 8 to 15.</summary>
+/// <summary>What a player does in the play scene.</summary>
 public class PlayTests
 {
     [Fact]
